@@ -1,0 +1,8 @@
+namespace com.cydavia.handbags_designs.Enums
+{
+    public enum GalleryModeEnum
+    {
+        Normal,
+        Favorite
+    }
+}
