@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using com.cydavia.handbags_designs;
+using com.cydavia.handbags_designs.ViewModels;
 using com.cydavia.handbags_designs.Views;
 using Host;
 using Xamarin.Forms;
@@ -36,11 +37,20 @@ namespace Tests
             return (T)Shell.CurrentPage;
         }
 
-        protected static async Task Until(Func<bool> condition, int seconds = 5)
+        protected async Task<ItemDetailViewModel> OpenPhoto(ItemsViewModel gallery, int index)
+        {
+            gallery.ItemTapped.Execute(gallery.Items[index]);
+            await Until(() => Shell.CurrentPage is ItemDetailPage);
+            var photoPage = (ItemDetailViewModel)Shell.CurrentPage.BindingContext;
+            await Until(() => photoPage.Photo?.Id == gallery.Items[index].Id);
+            return photoPage;
+        }
+
+        protected async Task Until(Func<bool> condition, int seconds = 5)
         {
             for (var waited = 0; waited < seconds * 1000 && !condition(); waited += 20)
                 await Task.Delay(20);
-            Assert.True(condition(), "screen");
+            Assert.True(condition(), Screen.ToString());
         }
 
         protected int ShownCount(string text) =>

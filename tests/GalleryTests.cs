@@ -1,39 +1,93 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using com.cydavia.handbags_designs.Helpers;
 using com.cydavia.handbags_designs.ViewModels;
 using com.cydavia.handbags_designs.Views;
+using Xamarin.Forms;
 using Xunit;
 
 namespace Tests
 {
     public class GalleryTests : AppTest
     {
-        const int ShippedPhotos = 5;
+        // Back from a photo page, then Home from the flyout, then the option.
+        async Task<ItemsViewModel> Gallery(string option)
+        {
+            if (Shell.CurrentPage is ItemDetailPage)
+                await Shell.GoToAsync("..");
+            await Shell.GoToAsync("//MainPage");
+            return (ItemsViewModel)(await Tap<ItemsPage>(option)).BindingContext;
+        }
 
         [Fact]
         public async Task GalleryListsEveryPhoto()
         {
             Start();
-            var gallery = await Tap<ItemsPage>("Gallery");
+            var gallery = await Gallery("Gallery");
 
-            var photos = ((ItemsViewModel)gallery.BindingContext).Items;
-            Assert.Equal(new[] { "0", "1", "2", "3", "4" }, photos.Select(photo => photo.Id));
+            Assert.Equal(new[] { "0", "1", "2", "3", "4" }, gallery.Items.Select(photo => photo.Id));
         }
 
         [Fact]
         public async Task OpeningAPhotoFromTheGalleryShowsIt()
         {
             Start();
-            var gallery = (ItemsViewModel)(await Tap<ItemsPage>("Gallery")).BindingContext;
+            var photoPage = await OpenPhoto(await Gallery("Gallery"), 2);
 
-            gallery.ItemTapped.Execute(gallery.Items[2]);
+            Assert.Equal("2", photoPage.Photo.Id);
+            Assert.Equal(AppConstants.AddFavorite, photoPage.Photo.FavoriteText);
+        }
 
-            await Until(() => Shell.CurrentPage is ItemDetailPage);
-            var detail = (ItemDetailViewModel)Shell.CurrentPage.BindingContext;
-            await Until(() => detail.Photo != null);
-            Assert.Equal("2", detail.Photo.Id);
-            Assert.Equal(AppConstants.AddFavorite, detail.Photo.FavoriteText);
+        [Fact]
+        public async Task FavoritesListOnlyThePhotosMarkedOnThePhotoPage()
+        {
+            Start();
+            Assert.Empty((await Gallery("Favorites")).Items);
+
+            var photoPage = await OpenPhoto(await Gallery("Gallery"), 3);
+            photoPage.FavoriteCommand.Execute(photoPage.Photo);
+            Assert.Equal(AppConstants.RemoveFavorite, photoPage.Photo.FavoriteText);
+
+            var favorites = await Gallery("Favorites");
+            Assert.Equal(new[] { "3" }, favorites.Items.Select(photo => photo.Id));
+            Assert.Equal(AppConstants.RemoveFavorite, favorites.Items[0].FavoriteText);
+
+            photoPage = await OpenPhoto(favorites, 0);
+            photoPage.FavoriteCommand.Execute(photoPage.Photo);
+            Assert.Equal(AppConstants.AddFavorite, photoPage.Photo.FavoriteText);
+            Assert.Equal(2, ShownCount(AppConstants.FavoritePreferenceSuccess));
+            Assert.Empty((List<int>)App.Properties[AppConstants.FavoriteImages]);
+            Assert.Empty((await Gallery("Favorites")).Items);
+        }
+
+        [Fact]
+        public async Task ShareHandsTheAppLinkToTheShareSheet()
+        {
+            Start();
+            var photoPage = await OpenPhoto(await Gallery("Gallery"), 0);
+
+            photoPage.ShareCommand.Execute(null);
+
+            await Until(() => ShownCount("[share]") == 1);
+            Assert.Equal(1, ShownCount(AppConstants.AppStoreUrl));
+        }
+
+        [Fact]
+        public async Task SlideShowMovesOnEachIntervalAndWrapsToTheFirstPhoto()
+        {
+            Start();
+            var slideShow = (ItemDetailViewModel)(await Tap<ItemDetailPage>("SlideShow")).BindingContext;
+            await Until(() => slideShow.Photo?.Id == "0");
+            Assert.True(slideShow.ShouldSlideShowToggleButtonVisible);
+            Assert.Equal(" (OFF) ", slideShow.SlideshowMode);
+
+            slideShow.ItemId = "4";
+            Shell.CurrentPage.FindByName<Switch>("SlideShowSwitch").IsToggled = true;
+            Assert.Equal(" (ON) ", slideShow.SlideshowMode);
+            await Until(() => slideShow.Photo.Id == "0", AppConstants.SlideShowTimeInSeconds + 2);
+            await Until(() => slideShow.Photo.Id == "1", AppConstants.SlideShowTimeInSeconds + 2);
+            slideShow.SlideShowActive = false;
         }
     }
 }
