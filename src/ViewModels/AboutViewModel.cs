@@ -13,7 +13,7 @@ namespace com.cydavia.handbags_designs.ViewModels
             Title = "Girls Handbags";
             // The command awaits the browser call, so the page opens without blocking the UI
             // thread.
-            OpenWebCommand = new Command(async () => await Browser.OpenAsync("https://aka.ms/xamain-quickstart"));
+            OpenWebCommand = new Command(async () => await Browser.OpenAsync("https://aka.ms/xamarin-quickstart"));
         }
 
         public ICommand OpenWebCommand { get; }
