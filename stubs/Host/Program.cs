@@ -1,3 +1,4 @@
+// Stand-in for the phone: starts the app, shows where the shell is, then sleeps the app as a phone does before it is closed.
 using System;
 using System.Threading.Tasks;
 using Xamarin.Forms;
