@@ -87,6 +87,14 @@ namespace Tests
             Assert.Equal(" (ON) ", slideShow.SlideshowMode);
             await Until(() => slideShow.Photo.Id == "0", AppConstants.SlideShowTimeInSeconds + 2);
             await Until(() => slideShow.Photo.Id == "1", AppConstants.SlideShowTimeInSeconds + 2);
+
+            // Off and on again within one interval, and on again from code: still one step each interval.
+            Shell.CurrentPage.FindByName<Switch>("SlideShowSwitch").IsToggled = false;
+            Shell.CurrentPage.FindByName<Switch>("SlideShowSwitch").IsToggled = true;
+            slideShow.SlideShowActive = true;
+            await Until(() => slideShow.Photo.Id == "2", AppConstants.SlideShowTimeInSeconds + 2);
+            await Task.Delay(1000);
+            Assert.Equal("2", slideShow.Photo.Id);
             slideShow.SlideShowActive = false;
         }
     }

@@ -19,6 +19,7 @@ namespace com.cydavia.handbags_designs.ViewModels
         string itemId;
         ImageInfo _selectedPhoto;
         private bool _slideShowActivated;
+        private bool _slideShowTimerRunning;
         private string _slideShowMode;
         private bool _shouldSlideShowToggleButtonVisible;
 
@@ -61,8 +62,11 @@ namespace com.cydavia.handbags_designs.ViewModels
             {
                 SetProperty(ref _slideShowActivated, value);
                 SetSlideShowMode();
-                // Each set starts a new timer. A timer only stops by returning false once the flag
-                // is off, so toggling off and on quickly can leave two timers advancing the photo.
+                // One timer at a time: it stops by returning false once the flag is off, so turning
+                // the show off and on within one interval, or on again, keeps the running timer.
+                if (!_slideShowActivated || _slideShowTimerRunning)
+                    return;
+                _slideShowTimerRunning = true;
                 Device.StartTimer(System.TimeSpan.FromSeconds(AppConstants.SlideShowTimeInSeconds), () =>
                 {
                     if (_slideShowActivated)
@@ -87,7 +91,8 @@ namespace com.cydavia.handbags_designs.ViewModels
                         LoadItemId(itemId);
                     }
 
-                    return _slideShowActivated;
+                    _slideShowTimerRunning = _slideShowActivated;
+                    return _slideShowTimerRunning;
                 });
             }
         }
