@@ -67,7 +67,7 @@ namespace com.cydavia.handbags_designs.ViewModels
                 if (!_slideShowActivated || _slideShowTimerRunning)
                     return;
                 _slideShowTimerRunning = true;
-                Device.StartTimer(System.TimeSpan.FromSeconds(AppConstants.SlideShowTimeInSeconds), () =>
+                Device.StartTimer(TimeSpan.FromSeconds(AppConstants.SlideShowTimeInSeconds), () =>
                 {
                     if (_slideShowActivated)
                     {
@@ -81,7 +81,7 @@ namespace com.cydavia.handbags_designs.ViewModels
                         {
                             // Writes the field, not the ItemId property, so the setter does not
                             // load the photo a second time.
-                            itemId = 0.ToString();
+                            itemId = "0";
                         }
                         else
                         {
@@ -169,7 +169,7 @@ namespace com.cydavia.handbags_designs.ViewModels
             }
 
             // Writing the key back also covers the first favourite, when no list was stored yet.
-            Xamarin.Forms.Application.Current.Properties[AppConstants.FavoriteImages] = favoriteImages;
+            Application.Current.Properties[AppConstants.FavoriteImages] = favoriteImages;
             HelperMethods.Toast(AppConstants.FavoritePreferenceSuccess);
         }
 
