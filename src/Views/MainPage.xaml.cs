@@ -65,9 +65,9 @@ namespace com.cydavia.handbags_designs.Views
                     case UserSelectionOptionEnum.SlideShow:
                         Application.Current.Properties[AppConstants.SlideShowToggle] = true;
                         Application.Current.Properties[AppConstants.GalleryMode] = GalleryModeEnum.Normal.ToString();
-                        // Interpolates a literal 0, giving "ItemDetailPage?ItemId=0". The relative
-                        // route pushes the detail page onto the stack.
-                        await Shell.Current.GoToAsync($"{nameof(ItemDetailPage)}?ItemId={0}");
+                        // The relative route pushes the detail page, at the first photo, onto the
+                        // stack.
+                        await Shell.Current.GoToAsync($"{nameof(ItemDetailPage)}?ItemId=0");
                         break;
                     case UserSelectionOptionEnum.OurApps:
                         await Launcher.OpenAsync(new Uri(AppConstants.OurWorkUrl));
