@@ -83,14 +83,15 @@ namespace Tests
             Assert.Equal(" (OFF) ", slideShow.SlideshowMode);
 
             slideShow.ItemId = "4";
-            Shell.CurrentPage.FindByName<Switch>("SlideShowSwitch").IsToggled = true;
+            var slideShowSwitch = Shell.CurrentPage.FindByName<Switch>("SlideShowSwitch");
+            slideShowSwitch.IsToggled = true;
             Assert.Equal(" (ON) ", slideShow.SlideshowMode);
             await Until(() => slideShow.Photo.Id == "0", AppConstants.SlideShowTimeInSeconds + 2);
             await Until(() => slideShow.Photo.Id == "1", AppConstants.SlideShowTimeInSeconds + 2);
 
             // Off and on again within one interval, and on again from code: still one step each interval.
-            Shell.CurrentPage.FindByName<Switch>("SlideShowSwitch").IsToggled = false;
-            Shell.CurrentPage.FindByName<Switch>("SlideShowSwitch").IsToggled = true;
+            slideShowSwitch.IsToggled = false;
+            slideShowSwitch.IsToggled = true;
             slideShow.SlideShowActive = true;
             await Until(() => slideShow.Photo.Id == "2", AppConstants.SlideShowTimeInSeconds + 2);
             await Task.Delay(1000);
